@@ -1,0 +1,25 @@
+using UnityEngine;
+
+[System.Serializable]
+public class server:MonoBehaviour
+{
+    static public string urlCreateScore = "http://www.scoreoid.com/api/createScore";
+    static public string urlGetScore = "http://api.scoreoid.com/v1/getScores";
+    static public string urlGetBestScore = "http://api.scoreoid.com/v1/getBestScores";
+    static public string urlGetPlayerRank = "http://api.scoreoid.com/v1/getPlayerRank";
+    static public string urlCreatePlayer = "http://api.scoreoid.com/v1/createPlayer";
+    static public string urlEditPlayer = "http://api.scoreoid.com/v1/editPlayer";
+    /// <summary>
+    /// Same endpoint as urlCreateScore but over https.
+    /// </summary>
+    static public string url = "https://www.scoreoid.com/api/createScore";
+    /// <summary>
+    /// Requests to the leaderboard service carry these two values; replace them before use.
+    /// </summary>
+    static public string apiKey = "YOUR_API_KEY";
+    static public string gameId = "YOUR_GAME_ID";
+    /// <summary>
+    /// Format requested for service replies.
+    /// </summary>
+    static public string response = "xml";
+}
