@@ -5,7 +5,7 @@ public class numbertest : MonoBehaviour {
 
     void Start()
     {
-        string urlReq = "http://api.scoreoid.com/v1/getPlayer";
+        string urlReq = server.urlGetPlayer;
         WWWForm req = new WWWForm();
 
         req.AddField("api_key", server.apiKey);

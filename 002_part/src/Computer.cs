@@ -26,7 +26,7 @@ public class Computer : MonoBehaviour {
 	public static float compFTime;
 	[System.NonSerialized]
 	public static bool isComplete;
-	public shift shiftState;
+	public shiftState shiftState;
 	public float nostimer;
 	public float nosPeriod;
 	public float nosSpeedAcc;
@@ -63,7 +63,7 @@ public class Computer : MonoBehaviour {
 		// First shift threshold is the x position given by GearSpeed[1]; GearSpeed needs at least
 		// five entries.
 		gearchnagespeed = (int)GearSpeed[(int)CurrentGear];
-		shiftState = shift.Nill;
+		shiftState = shiftState.Nill;
 		isComplete = false;
 		accFac = 0;
 		upgrades();

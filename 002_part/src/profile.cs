@@ -55,7 +55,7 @@ public class profile: MonoBehaviour {
 			buttons[i].active=false;
             yield return new WaitForSeconds(0.3f);
 			if(i==2){
-                mainmenuRick.pos = 3.03966f;
+                RickshawSprite.pos = 3.03966f;
             }	
 		}
 		down = true;
@@ -74,7 +74,7 @@ public class profile: MonoBehaviour {
             }else buttons[i].active=true;            
             yield return new WaitForSeconds(0.3f);
             if(i==3){
-                Debug.Log("rick is running "); mainmenuRick.pos = -0.7519161f; Rick.active=true;
+                Debug.Log("rick is running "); RickshawSprite.pos = -0.7519161f; Rick.active=true;
             }
         }   
         RankCash.active = true;

@@ -8,6 +8,7 @@ public class server:MonoBehaviour
     static public string urlGetBestScore = "http://api.scoreoid.com/v1/getBestScores";
     static public string urlGetPlayerRank = "http://api.scoreoid.com/v1/getPlayerRank";
     static public string urlCreatePlayer = "http://api.scoreoid.com/v1/createPlayer";
+    static public string urlGetPlayer = "http://api.scoreoid.com/v1/getPlayer";
     static public string urlEditPlayer = "http://api.scoreoid.com/v1/editPlayer";
     /// <summary>
     /// Same endpoint as urlCreateScore but over https.
