@@ -43,10 +43,9 @@ public class Computer : MonoBehaviour {
 		geardecide = new float[] { 0, 0, 0, 0, 0 };
 		geardecide[0] = 0;
 		for (int i = 1; i < 5; ++i) {
-			// Random.Range with ints excludes the upper bound, so roll is one of 10, 20 ... 80;
-			// the 61..90 band can only hit 70 or 80.
-			float roll = UnityEngine.Random.Range(1, 9) * 10;
-			// 10-30 gives a bad-style shift (3), 40-60 good (2), 70-80 perfect (1); index 0 stays
+			// Random.Range with ints excludes the upper bound, so roll is one of 10, 20 ... 90.
+			float roll = UnityEngine.Random.Range(1, 10) * 10;
+			// 10-30 gives a bad-style shift (3), 40-60 good (2), 70-90 perfect (1); index 0 stays
 			// 0 because gears start at 1.
 			if (!(roll < 10) && !(roll > 30)) {
 				geardecide[i] = 3;
