@@ -72,7 +72,11 @@ namespace UnityEngine
             foreach (var r in due.Where(r => routines.Contains(r)))
             {
                 if (!r.owner) routines.Remove(r);
-                else if (Time.time >= r.until && (r.www == null || r.www.Finish())) Resume(r);
+                else if (Time.time >= r.until)
+                {
+                    r.www?.Finish();
+                    Resume(r);
+                }
             }
             foreach (var i in invokes.Where(i => Time.time >= i.at).ToList())
             {

@@ -297,11 +297,8 @@ namespace UnityEngine
             return await response.Content.ReadAsStringAsync();
         }
 
-        internal bool Finish()
-        {
-            ((IAsyncResult)reply).AsyncWaitHandle.WaitOne();
-            return true;
-        }
+        /// <summary>Blocks the frame until the reply is in; game time doesn't move meanwhile.</summary>
+        internal void Finish() => ((IAsyncResult)reply).AsyncWaitHandle.WaitOne();
 
         public string error => reply.IsFaulted ? reply.Exception.InnerException.Message : null;
         public string text => reply.IsCompletedSuccessfully ? reply.Result : "";
