@@ -27,7 +27,6 @@ namespace UnityEngine
             public MonoBehaviour owner;
             public IEnumerator body;
             public float until;
-            public WWW www;
         }
 
         /// <summary>Replaces the current scene's objects with those its builder creates, then wakes them.</summary>
@@ -74,7 +73,7 @@ namespace UnityEngine
                 if (!r.owner) routines.Remove(r);
                 else if (Time.time >= r.until)
                 {
-                    r.www?.Finish();
+                    (r.body.Current as WWW)?.Finish();
                     Resume(r);
                 }
             }
@@ -101,7 +100,6 @@ namespace UnityEngine
                 return;
             }
             r.until = r.body.Current is WaitForSeconds w ? Time.time + w.seconds : 0;
-            r.www = r.body.Current as WWW;
         }
 
         internal static void Invoke(MonoBehaviour owner, string method, float delay) => invokes.Add((owner, method, Time.time + delay));
