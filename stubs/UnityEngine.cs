@@ -16,7 +16,12 @@ namespace UnityEngine
     public class Object
     {
         internal bool destroyed;
-        public static implicit operator bool(Object o) => o is not null && !o.destroyed;
+        // As in Unity, a destroyed object, or a component made with new and never added, counts as null.
+        public static implicit operator bool(Object o) => o is not null && !o.destroyed && o is not Component { gameObject: null };
+        public static bool operator ==(Object a, Object b) => a ? ReferenceEquals(a, b) : !b;
+        public static bool operator !=(Object a, Object b) => !(a == b);
+        public override bool Equals(object o) => base.Equals(o);
+        public override int GetHashCode() => base.GetHashCode();
         public static void DestroyObject(Object obj) => (obj as GameObject)?.Destroy();
     }
 

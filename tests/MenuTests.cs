@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using UnityEngine;
 using Xunit;
 
@@ -184,6 +185,15 @@ public class MenuTests
         Assert.Equal("Internet issue.........", Game.Get<tk2dTextMesh>("statusText").shownText);
         Assert.True(Game.Find("enterBtn").active && Game.Find("skipBtn").active);
 
+        using var page = new HttpListener();
+        page.Prefixes.Add(Game.Scoreoid.url + "signin/");
+        page.Start();
+        page.GetContextAsync().ContinueWith(t => { t.Result.Response.OutputStream.Write("<html><body>Sign in to this network<br></body></html>"u8); t.Result.Response.Close(); });
+        server.urlCreatePlayer = Game.Scoreoid.url + "signin/";
+        Game.EnterName("racer");
+        Assert.Equal("Internet issue.........", Game.Get<tk2dTextMesh>("statusText").shownText);
+        Assert.True(Game.Find("enterBtn").active && Game.Find("skipBtn").active);
+
         Game.Tap("Username", "skipBtnPressed");
         Engine.Frame();
         Assert.False(Game.Find("userNameWin").active);
@@ -260,11 +270,15 @@ public class MenuTests
     }
 
     [Fact]
-    public void DataGprsKeepsItsFirstInstanceAndLogsASecond()
+    public void DataGprsKeepsItsFirstInstanceLogsASecondAndMakesOneWhereNoneIs()
     {
         Game.Start("mainMenufinal");
         var first = DataGprs.Instance;
-        Assert.Contains("Cannot have two instances", Game.Log(() => Game.Start("mainMenufinal")));
+        Assert.Contains("Cannot have two instances", Game.Log(() => Game.Find("DataGprs").AddComponent<DataGprs>()));
         Assert.Same(first, DataGprs.Instance);
+
+        Game.Start("main");
+        Assert.True(DataGprs.Instance);
+        Assert.Same(DataGprs.Instance, Game.Get<DataGprs>("DataGprs"));
     }
 }

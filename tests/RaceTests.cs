@@ -142,6 +142,19 @@ public class RaceTests
         Game.Start("main");
         Engine.Frame();
         Assert.False(Game.Find("nosBtn").active);
+
+        Game.Start("main");
+        PlayerPrefs.SetInt("NosLevel", 2);
+        Engine.Frame();
+        car = Game.Get<Movement>("car");
+        Engine.Run(1.5f);
+        Game.Tap("playBtn");
+        for (int frame = 0; car.state != shiftState.Bad && frame < 1000; frame++) Engine.Frame();
+        before = car.speed;
+        Game.Tap("car", "changeNosDisp");
+        while (car.nosActive) Engine.Frame();
+        Assert.Equal(shiftState.Bad, car.state);
+        Assert.InRange(car.speed, before, before + 1);
     }
 
     [Fact]

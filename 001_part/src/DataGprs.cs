@@ -25,7 +25,7 @@ public class DataGprs : MonoBehaviour {
             if (instance == null)
             {
                 // This will call the constructor and be assigned to instance
-                new DataGprs();
+                new GameObject("DataGprs").AddComponent<DataGprs>();
             }
             return instance;
         }

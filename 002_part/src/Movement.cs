@@ -393,10 +393,10 @@ public class Movement : MonoBehaviour {
 	public virtual void checkingNos () {
 		if (nosActive == true) {
 			if (nosActiveFirstTime == true) {
-				// The boost is skipped during a Bad zone but still removed when the timer ends, so
-				// speed drops by nosSpeedAcc.
+				// The boost is skipped during a Bad zone, so nothing is removed when the timer ends.
 				nostimer = Time.time + nosPeriod;
 				if (state == shiftState.Bad) {
+					nosSpeedAcc = 0;
 				} else {
 					speed += nosSpeedAcc;
 					if (incSp == true) {

@@ -166,7 +166,18 @@ public class Username : MonoBehaviour {
 			// A null resolver stops the parser from fetching external entities named in the server
 			// reply.
 			xmlDoc.XmlResolver = null;
-		 	xmlDoc.LoadXml(www.data);
+			try {
+				xmlDoc.LoadXml(www.data);
+			} catch (XmlException) {
+				// A reply that is not XML, such as an error page, is handled as a failed request.
+				playerexit = true;
+				label = "Internet issue........." ;
+				statusText.text = label;
+				statusText.Commit();
+				skipBtn.active = true;
+				enterBtn.active = true;
+				yield break;
+			}
 			// The service reports a taken name through an <error> element in a successful
 			// response, so a missing element is treated as success.
 			XmlNodeList levelsList = xmlDoc.GetElementsByTagName("error");

@@ -3,15 +3,15 @@ using UnityEngine;
 [System.Serializable]
 public class server:MonoBehaviour
 {
-    static public string urlCreateScore = "http://www.scoreoid.com/api/createScore";
-    static public string urlGetScore = "http://api.scoreoid.com/v1/getScores";
-    static public string urlGetBestScore = "http://api.scoreoid.com/v1/getBestScores";
-    static public string urlGetPlayerRank = "http://api.scoreoid.com/v1/getPlayerRank";
-    static public string urlCreatePlayer = "http://api.scoreoid.com/v1/createPlayer";
-    static public string urlGetPlayer = "http://api.scoreoid.com/v1/getPlayer";
-    static public string urlEditPlayer = "http://api.scoreoid.com/v1/editPlayer";
+    static public string urlCreateScore = "https://www.scoreoid.com/api/createScore";
+    static public string urlGetScore = "https://api.scoreoid.com/v1/getScores";
+    static public string urlGetBestScore = "https://api.scoreoid.com/v1/getBestScores";
+    static public string urlGetPlayerRank = "https://api.scoreoid.com/v1/getPlayerRank";
+    static public string urlCreatePlayer = "https://api.scoreoid.com/v1/createPlayer";
+    static public string urlGetPlayer = "https://api.scoreoid.com/v1/getPlayer";
+    static public string urlEditPlayer = "https://api.scoreoid.com/v1/editPlayer";
     /// <summary>
-    /// Same endpoint as urlCreateScore but over https.
+    /// Same endpoint as urlCreateScore.
     /// </summary>
     static public string url = "https://www.scoreoid.com/api/createScore";
     /// <summary>
