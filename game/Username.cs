@@ -180,8 +180,8 @@ public class Username : MonoBehaviour {
 			}
 			// The service reports a taken name through an <error> element in a successful
 			// response, so a missing element is treated as success.
-			XmlNodeList levelsList = xmlDoc.GetElementsByTagName("error");
-			if(levelsList.Count > 0){
+			XmlNodeList errorList = xmlDoc.GetElementsByTagName("error");
+			if(errorList.Count > 0){
 				label = "Already Exists, Try again" ;
 				statusText.text = label;
 				statusText.Commit();				

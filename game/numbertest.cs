@@ -33,9 +33,9 @@ public class numbertest : MonoBehaviour {
             // With no resolver, external DTDs and entities in the reply are not fetched.
             xmlDoc.XmlResolver = null;
             xmlDoc.LoadXml(www.text);
-            XmlNodeList levelsList = xmlDoc.GetElementsByTagName("player");
+            XmlNodeList playerList = xmlDoc.GetElementsByTagName("player");
             // Logs how many player elements the reply holds; 0 if it has none.
-            Debug.Log("hello "+levelsList.Count);
+            Debug.Log("hello "+playerList.Count);
         }
         else
         {
