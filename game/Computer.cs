@@ -157,7 +157,6 @@ public class Computer : MonoBehaviour {
 		// scaled by PlayerLevel.
 		if (PlayerPrefs.GetInt("totalUpgrades") > 0) {
 			float decision;
-			decision = default(float);
 			Debug.Log("your level is ->" + PlayerPrefs.GetInt("PlayerLevel"));
 			decision = UnityEngine.Random.value * 100;
 			Debug.Log("decision of engine =" + decision);

@@ -11,14 +11,12 @@ public class ScaledRect:MonoBehaviour
     static public float customHeight = 480;
     static public Rect scaledRect (float x, float y, float width, float height) 
     {
-        Rect r = new Rect();
         // X and width scale by screen width, y and height by screen height, so aspect is not
         // preserved.
         x = x*Screen.width/customWidth;
         y = y*Screen.height/customHeight;
         width = width*Screen.width/customWidth;
         height = height*Screen.height/customHeight;
-        r = new Rect(x, y, width, height);
-        return r;
+        return new Rect(x, y, width, height);
     }
 }

@@ -3,8 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public class TimedObjectDestructor : MonoBehaviour 
 {
-	public float  timeOut  = (float)1.0;
-	public bool detachChildren  = (bool)false;
+	public float  timeOut  = 1.0f;
+	public bool detachChildren  = false;
 		
 
 	public virtual void  Awake (){

@@ -97,7 +97,7 @@ public class Username : MonoBehaviour {
 		showSkipbtn = true;
 		showEnterbtn = true;
 		
-		audioSource = gameObject.AddComponent<AudioSource>() as AudioSource;
+		audioSource = gameObject.AddComponent<AudioSource>();
 		
 		closeApp = false;
 	

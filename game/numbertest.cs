@@ -5,7 +5,6 @@ public class numbertest : MonoBehaviour {
 
     void Start()
     {
-        string urlReq = server.urlGetPlayer;
         WWWForm req = new WWWForm();
 
         req.AddField("api_key", server.apiKey);
@@ -14,7 +13,7 @@ public class numbertest : MonoBehaviour {
         req.AddField("username", "api");
 
         // Supplying a WWWForm sends the fields as a POST request.
-        WWW www = new WWW(urlReq, req);
+        WWW www = new WWW(server.urlGetPlayer, req);
         StartCoroutine(WaitForRequest(www));
 
 

@@ -26,8 +26,7 @@ public class profile: MonoBehaviour {
 			}
 	
 	public virtual void  Update (){
-        bool g = true;
-		if(down==g){
+		if(down){
 			updatestat();
 			// Slides down until local y reaches 0.9787492, then clears down. Stats are refreshed
 			// on every frame of the slide.
@@ -36,7 +35,7 @@ public class profile: MonoBehaviour {
 			else 
 				down = false;
 		}
-		if(up==g){	
+		if(up){	
 			// Slides up until local y reaches 3.438278, then clears up.
 			if(transform.localPosition.y < 3.438278f)
 				transform.Translate(Vector3.up*speed*Time.deltaTime);
